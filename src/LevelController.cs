@@ -1,0 +1,4 @@
+public class LevelController
+{
+    public static int currentLevelCount;
+}
