@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class CarPlaySelectedScript : MonoBehaviour
 {
@@ -100,7 +101,7 @@ public class CarPlaySelectedScript : MonoBehaviour
         // Level IDs come in blocks of three: 1-3, 4-6, 7-9, 10-12, then 13 and up, plus the
         // special value -100. Any other ID, such as 0, leaves the start position at the origin,
         // and leaves the time limit and traffic as set in the inspector.
-        if (LoadSceneButton.LevelID < 4 && LoadSceneButton.LevelID > -1)
+        if (LoadSceneButton.LevelID < 4 && LoadSceneButton.LevelID > 0)
         {
 
             RCC_Settings.Instance.behaviorType = RCC_Settings.BehaviorType.Custom;
@@ -572,6 +573,7 @@ public class CarPlaySelectedScript : MonoBehaviour
 
     public void RestartGame()
     {
+        SceneManager.LoadScene(levelName);
     }
 
 
