@@ -58,7 +58,6 @@ public class PlayScene
         play.number3 = new Sprite { name = "3" };
         play.number2 = new Sprite { name = "2" };
         play.number1 = new Sprite { name = "1" };
-        play.number0 = new Sprite { name = "0" };
         play.ControlButtons = new GameObject("ControlButtons");
         play.NoS = Add<Button>("NOS");
         play.winCanvas = Add<Canvas>("WinCanvas");

@@ -126,7 +126,7 @@ namespace UnityEngine
 
     public static class Engine
     {
-        public static List<GameObject> objects = new List<GameObject>();
+        internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Object> destroyQueue = new List<Object>();
         internal static List<(MonoBehaviour target, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
 
