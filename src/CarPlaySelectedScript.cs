@@ -30,7 +30,7 @@ public class CarPlaySelectedScript : MonoBehaviour
 
     GameObject newVehicle;
 
-    private AdsScript adsScriptScript;
+    private AdsScript adsScript;
     public Text extraTimeLabel;
 
     public Terrain myTerrain;
@@ -311,7 +311,7 @@ public class CarPlaySelectedScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        adsScriptScript = FindObjectOfType<AdsScript>();
+        adsScript = FindObjectOfType<AdsScript>();
 
         Debug.Log("Girdi Start");
         // The starting time is kept here before the timer runs. LostGame uses it to work out the
@@ -483,7 +483,7 @@ public class CarPlaySelectedScript : MonoBehaviour
             // games. For example, counts 1, 2, 3 give no ad, ad, ad.
             if (Model.reklamCount % 3 == 2 || Model.reklamCount % 3 == 0)
             {
-                adsScriptScript.ShowInterstitial();
+                adsScript.ShowInterstitial();
 
             }
         }
@@ -560,7 +560,7 @@ public class CarPlaySelectedScript : MonoBehaviour
 
             if (Model.reklamCount % 3 == 2 || Model.reklamCount % 3 == 0)
             {
-                adsScriptScript.ShowInterstitial();
+                adsScript.ShowInterstitial();
 
             }
 
