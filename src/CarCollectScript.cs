@@ -21,13 +21,11 @@ public class CarCollectScript : MonoBehaviour {
     /// means nothing is ever collected.
     /// </summary>
     void OnTriggerEnter(Collider collider) {
-        GameObject gameObject = collider.gameObject;
-
         if (CollideWithTags != null && CollideWithTags.Length > 0) {
 
             foreach (var tag in CollideWithTags) {
 
-                if (gameObject.CompareTag(tag)) {
+                if (collider.gameObject.CompareTag(tag)) {
                     Collect();
 
                 }

@@ -351,15 +351,15 @@ public class CarPlaySelectedScript : MonoBehaviour
         
             // currentCarIndex indexes the array Resources.LoadAll returns, so car selection
             // depends on that array's order. An index past its end throws.
-            newVehicle = Instantiate(vehiclePrefabs[currentCarIndex].gameObject, initialPosition, initialRotation);
+            newVehicle = Instantiate(vehiclePrefabs[currentCarIndex], initialPosition, initialRotation);
 
         currentCarPlay = newVehicle.GetComponent<RCC_CarControllerV3>();
-        currentCarPlay.GetComponent<RCC_CarControllerV3>().canControl = true;
+        currentCarPlay.canControl = true;
         if (FindObjectOfType<RCC_Camera>())
             FindObjectOfType<RCC_Camera>().SetPlayerCar(newVehicle);
 
         if (FindObjectOfType<CarSelectedScript>())
-            FindObjectOfType<CarSelectedScript>().car = newVehicle.GetComponent<RCC_CarControllerV3>();
+            FindObjectOfType<CarSelectedScript>().car = currentCarPlay;
 
         NoS.gameObject.SetActive(true);
         // Boost is enabled for every car at the start, not only after a pickup.
@@ -377,7 +377,7 @@ public class CarPlaySelectedScript : MonoBehaviour
 
 
 
-        UnityEngine.Debug.Log("Bitti Start");
+        Debug.Log("Bitti Start");
 
 
         if (Model.isTrialMode == 1)
