@@ -17,7 +17,7 @@ public class Program
             + ", camera on " + PlayScene.carCamera.playerCar.name + ", NOS " + car.NOS + ", ESP " + car.ESP + ", counter-steering " + car.counterSteering + ", SH " + car.SH
             + ", TCS " + car.TCS + ", ABS " + car.ABS + ", steering sensitivity " + car.steeringSensitivity + ", top speed " + car.maximumSpeed
             + ", torque " + car.maximumTorque + ", brake " + car.maximumBrake);
-        Show("drive mode: accelerometer " + RCC_Settings.instance.useAccelerometerForSteering + ", steering wheel " + RCC_Settings.instance.useSteeringWheelForSteering
+        Show("drive mode: accelerometer " + RCC_Settings.Instance.useAccelerometerForSteering + ", steering wheel " + RCC_Settings.Instance.useSteeringWheelForSteering
             + ", controls shown " + play.ControlButtons.activeSelf + ", music " + play.BgMusic.volume);
         Countdown();
 

@@ -642,16 +642,16 @@ public class CarPlaySelectedScript : MonoBehaviour
 
         if (spinnerSurusModu == 0)
         {
-            RCC_Settings.instance.useAccelerometerForSteering = false;
-            RCC_Settings.instance.useSteeringWheelForSteering = false;
+            RCC_Settings.Instance.useAccelerometerForSteering = false;
+            RCC_Settings.Instance.useSteeringWheelForSteering = false;
         } else if (spinnerSurusModu == 1)
         {
-            RCC_Settings.instance.useAccelerometerForSteering = false;
-            RCC_Settings.instance.useSteeringWheelForSteering = true;
+            RCC_Settings.Instance.useAccelerometerForSteering = false;
+            RCC_Settings.Instance.useSteeringWheelForSteering = true;
         } else if(spinnerSurusModu == 2)
         {
-            RCC_Settings.instance.useAccelerometerForSteering = true;
-            RCC_Settings.instance.useSteeringWheelForSteering = false;
+            RCC_Settings.Instance.useAccelerometerForSteering = true;
+            RCC_Settings.Instance.useSteeringWheelForSteering = false;
         }
 
     }

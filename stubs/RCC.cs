@@ -34,7 +34,7 @@ public class RCC_Settings
 {
     public enum BehaviorType { Custom, SemiArcade }
 
-    public static RCC_Settings instance = new RCC_Settings();
+    static RCC_Settings instance = new RCC_Settings();
     public static RCC_Settings Instance { get { return instance; } }
 
     public BehaviorType behaviorType;

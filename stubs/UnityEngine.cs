@@ -59,7 +59,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-
         public void SetActive(bool value)
         {
             activeSelf = value;

@@ -54,11 +54,11 @@ public class JobTests : PlayTest
     [InlineData(2, true, false)]
     public void DriveModeSetsSteering(int mode, bool accelerometer, bool steeringWheel)
     {
-        RCC_Settings.instance.useAccelerometerForSteering = !accelerometer;
-        RCC_Settings.instance.useSteeringWheelForSteering = !steeringWheel;
+        RCC_Settings.Instance.useAccelerometerForSteering = !accelerometer;
+        RCC_Settings.Instance.useSteeringWheelForSteering = !steeringWheel;
         Play(2, 2, mode);
-        Assert.Equal(accelerometer, RCC_Settings.instance.useAccelerometerForSteering);
-        Assert.Equal(steeringWheel, RCC_Settings.instance.useSteeringWheelForSteering);
+        Assert.Equal(accelerometer, RCC_Settings.Instance.useAccelerometerForSteering);
+        Assert.Equal(steeringWheel, RCC_Settings.Instance.useSteeringWheelForSteering);
     }
 
     [Fact]
